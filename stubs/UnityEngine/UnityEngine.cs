@@ -64,7 +64,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string name { get { return gameObject.name; } }
-		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T> () where T : Component {
 			return gameObject.GetComponent<T> ();
