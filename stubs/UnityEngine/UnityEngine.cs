@@ -2,6 +2,7 @@
 // example/ call, kept plain. Unity itself can't run here.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -36,20 +37,15 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T> () where T : Component {
-			foreach (Component component in components)
-				if (component is T found)
-					return found;
-			return null;
+			return components.OfType<T> ().FirstOrDefault ();
 		}
 
 		internal IEnumerable<MonoBehaviour> Scripts () {
-			foreach (Component component in components)
-				if (component is MonoBehaviour script)
-					yield return script;
+			return components.OfType<MonoBehaviour> ();
 		}
 
 		// Calls the method, public or not, on each script of this object, as the engine delivers
-		// Start, Update, triggers and a button's click.
+		// a trigger or a button's click.
 		public void SendMessage (string methodName, object value = null) {
 			foreach (MonoBehaviour script in Scripts ())
 				script.Call (methodName, value);
