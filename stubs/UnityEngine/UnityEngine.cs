@@ -242,12 +242,6 @@ namespace UnityEngine {
 	}
 }
 
-namespace UnityEngine.SocialPlatforms {
-	// Named in a using by gameplay.cs, never called.
-	interface ISocialPlatform {
-	}
-}
-
 namespace UnityEngine.UI {
 	public class Text : Component {
 		public string text = "";
