@@ -473,7 +473,7 @@ public class gameplay : MonoBehaviour {
 		// "01:15".
 		int min = Mathf.FloorToInt (timer / 60);
 		int sec = Mathf.FloorToInt (timer - min * 60);
-		timeText.text = ""+ string.Format("{00:00}:{01:00}",min,sec);
+		timeText.text = string.Format ("{0:00}:{1:00}", min, sec);
 		// The clock only runs while the gameplay panel is showing, so the win, fail and pause
 		// panels freeze it.
 		if (GamePlayPannel.active) {
