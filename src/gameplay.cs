@@ -536,7 +536,7 @@ public class gameplay : MonoBehaviour {
 	{
 		audio.PlayOneShot (Buttonaudiclip, 1.0f);
 		// Flag read by mainmenu so that loading scene 1 opens straight to level selection.
-		mainmenu.levleselect = true;
+		mainmenu.levelselect = true;
 		Application.LoadLevel (1);
 
 	}

@@ -11,15 +11,15 @@ public class mainmenu : MonoBehaviour {
 	/// <summary>
 	/// Set by gameplay's Next button so that this scene opens straight on level selection.
 	/// </summary>
-	public static bool levleselect;
+	public static bool levelselect;
 	public GameObject MainMenuPannel;
 	public GameObject LevelSelectPannel;
 
 	void Start () {
-		MainMenuPannel.SetActive (!levleselect);
-		LevelSelectPannel.SetActive (levleselect);
+		MainMenuPannel.SetActive (!levelselect);
+		LevelSelectPannel.SetActive (levelselect);
 		// Cleared so that the next load, from the main menu button, opens the main panel.
-		levleselect = false;
+		levelselect = false;
 	}
 
 	public void PlayButton () {
