@@ -570,7 +570,7 @@ public class gameplay : MonoBehaviour {
 	IEnumerator winLates()
 	{
 	
-		for (int aa = 0; aa <= 20; aa++) {
+		for (int frame = 0; frame <= 20; frame++) {
 			yield return new WaitForSeconds (0f);
 		}
 		AdsManager.Instance.CompleteAd_Unity_Admob_Applovin_StartAppIntertitial ();
@@ -603,7 +603,7 @@ public class gameplay : MonoBehaviour {
 
 IEnumerator loseLates()
 	{
-		for (int aa = 0; aa <= 20; aa++) {
+		for (int frame = 0; frame <= 20; frame++) {
 			yield return new WaitForSeconds (0f);
 		}
 		AdsManager.Instance.FailAd_Heyzapp_Admob_Unity_Applovin_Startapp ();
@@ -612,7 +612,7 @@ IEnumerator loseLates()
 
 IEnumerator pauseLates()
 	{
-		for (int aa = 0; aa <= 20; aa++) {
+		for (int frame = 0; frame <= 20; frame++) {
 			yield return new WaitForSeconds (0f);
 		}
 		AdsManager.Instance.PauseAd_Unity_Heyzapp_admob_applovin_Startapp ();
